@@ -65,7 +65,7 @@ public class LevelEditor : MonoBehaviour {
 
 		// Flags set by Test or Submit are handled here and both cleared at the end. While this
 		// check fails they wait for a later frame.
-		if (time < timeRate + Time.deltaTime) {
+		if (time <= timeRate + Time.deltaTime) {
 			if (saving == true) {
 				string horizontalWallString = string.Empty;
 				string verticalWallString = string.Empty;

@@ -39,7 +39,7 @@ using System.Net.Security;
         	// reverse of the constructor's order.
         	mail.Body = verticalWalls + "\n" + horizontalWalls + "\n" + enemiesString + "\n" + thingsString;
 
-        	var smtp = new SmtpClient("smtp.gmail.com")
+        	var smtp = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com")
                    	{	Port = 587,
                         Credentials = new NetworkCredential("level-designer@mail.example", "<SMTP_PASSWORD>"),
                         EnableSsl = true,

@@ -61,7 +61,7 @@ public class TrayBehavior : MonoBehaviour
 		}
 	}
 	
-	void ButtonDroppedInArea(GameObject sender) 
+	void ButtonLetGo(GameObject sender) 
 	{
 		if (sender != trayCollider)
 		{

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using GooglePlayGames;
 
 /// <summary>
 /// Button that opens a store page when its collider is clicked or tapped; Escape, the Android back

@@ -20,7 +20,7 @@ public class Email : MonoBehaviour {
         mail.Subject = "Subject";
 		mail.Body = message;
 
-        SmtpClient smtpServer = new SmtpClient("smtp.gmail.com");
+        SmtpClient smtpServer = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com");
 
         // With port 587 and EnableSsl, the client upgrades the connection with STARTTLS.
         smtpServer.Port = 587;
