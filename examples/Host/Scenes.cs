@@ -2,7 +2,6 @@
 // components and field values that the scripts' code and comments call for. The screen is 480x800
 // pixels; the main camera is orthographic, size 5, at (0,0,-10), so a world unit is 80 pixels and
 // the point (x, y) is at pixel (240 + 80x, 400 + 80y). Art is the blank placeholder in Resources.
-using System;
 using System.Linq;
 using Soomla.Store.SoomlaSytatia;
 using UnityEngine;

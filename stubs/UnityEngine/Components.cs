@@ -15,7 +15,6 @@ namespace UnityEngine {
 
 	public class Collider : Component {
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 
 		public bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
@@ -24,7 +23,6 @@ namespace UnityEngine {
 				return false;
 			}
 			hitInfo.distance = distance;
-			hitInfo.point = ray.GetPoint(distance);
 			hitInfo.collider = this;
 			return true;
 		}
@@ -37,11 +35,10 @@ namespace UnityEngine {
 
 	// An axis-aligned box round the object's position (rotation and scale are not modelled).
 	public class BoxCollider : Collider {
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = new Vector3(1f, 1f, 1f);
 
 		internal override bool Intersect (Ray ray, out float distance) {
-			Vector3 c = transform.position + center;
+			Vector3 c = transform.position;
 			float[] origin = { ray.origin.x, ray.origin.y, ray.origin.z };
 			float[] direction = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] low = { c.x - size.x / 2f, c.y - size.y / 2f, c.z - size.z / 2f };

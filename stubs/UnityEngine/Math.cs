@@ -112,13 +112,10 @@ namespace UnityEngine {
 		public Vector3 origin, direction;
 
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-
-		public Vector3 GetPoint (float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit {
 		public float distance;
-		public Vector3 point;
 		public Collider collider;
 	}
 

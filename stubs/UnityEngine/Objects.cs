@@ -206,10 +206,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild (int index) { return children[index]; }
-
 		public Transform Find (string name) {
 			Transform found = this;
 			foreach (string part in name.Split('/')) {
