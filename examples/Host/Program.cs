@@ -38,20 +38,20 @@ public static class Program {
 	public static void Run (string line) {
 		string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
-		float[] numbers = words[0] == "key" ? new float[0] : words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
+		Func<int, float> number = i => float.Parse(words[i + 1], CultureInfo.InvariantCulture);
 		switch (words[0]) {
 		case "wait":
-			for (int i = 0; i < numbers[0]; i++) Frame();
+			for (int i = 0, frames = (int)number(0); i < frames; i++) Frame();
 			break;
 		case "click":
-			Engine.Mouse(new Vector3(numbers[0], numbers[1]), true);
+			Engine.Mouse(new Vector3(number(0), number(1)), true);
 			Frame();
-			Engine.Mouse(new Vector3(numbers[0], numbers[1]), false);
+			Engine.Mouse(new Vector3(number(0), number(1)), false);
 			Frame();
 			break;
 		case "down":
 		case "move":
-			Engine.Mouse(new Vector3(numbers[0], numbers[1]), true);
+			Engine.Mouse(new Vector3(number(0), number(1)), true);
 			Frame();
 			break;
 		case "up":
@@ -59,10 +59,10 @@ public static class Program {
 			Frame();
 			break;
 		case "touch":
-			Frame(Enumerable.Range(0, numbers.Length / 2).Select(i => new Vector2(numbers[2 * i], numbers[2 * i + 1])).ToArray());
+			Frame(Enumerable.Range(0, (words.Length - 1) / 2).Select(i => new Vector2(number(2 * i), number(2 * i + 1))).ToArray());
 			break;
 		case "hold":
-			for (int i = 0; i < numbers[2]; i++) Frame(new Vector2(numbers[0], numbers[1]));
+			for (int i = 0, frames = (int)number(2); i < frames; i++) Frame(new Vector2(number(0), number(1)));
 			break;
 		case "key":
 			Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
