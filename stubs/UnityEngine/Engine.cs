@@ -106,14 +106,14 @@ namespace UnityEngine {
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts () {
-			return objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray()).ToArray();
+			return objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 		}
 
 		static bool Runs (MonoBehaviour b) {
 			return !b.destroyed && !b.gameObject.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 		}
 
-		static GameObject Root (GameObject o) {
+		internal static GameObject Root (GameObject o) {
 			Transform t = o.transform;
 			while (t.parent != null) t = t.parent;
 			return t.gameObject;

@@ -51,10 +51,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
-			GameObject go = target is Component ? ((Component)target).gameObject : (GameObject)target;
-			Transform root = go.transform;
-			while (root.parent != null) root = root.parent;
-			root.gameObject.keepOnLoad = true;
+			Engine.Root(target is Component ? ((Component)target).gameObject : (GameObject)target).keepOnLoad = true;
 		}
 	}
 
