@@ -7,6 +7,8 @@ public class LayeredButtonHandler : MonoBehaviour
 {
 	//Variable to prevent accidental multi-clicks
 	private bool wasClicked = false;
+	// The parent at the press: a tray lets go of a pressed icon, and still hears its release.
+	private Transform parentAtClick;
 		
 	void Update ()
 	{
@@ -39,6 +41,7 @@ public class LayeredButtonHandler : MonoBehaviour
 				// Only the closest collider counts, so a button hidden behind another never fires.
 				if(nearestRaycastHit.collider == collider)
 				{
+					parentAtClick = transform.parent;
                     SendMessageUpwards("ButtonClicked", gameObject, SendMessageOptions.DontRequireReceiver);
 					wasClicked = true;
                 }
@@ -49,6 +52,8 @@ public class LayeredButtonHandler : MonoBehaviour
 			// This fires wherever the mouse is released, as long as the press started on this
 			// button.
 			SendMessageUpwards("ButtonLetGo", gameObject, SendMessageOptions.DontRequireReceiver);
+			if(transform.parent == null && parentAtClick != null)
+				parentAtClick.SendMessageUpwards("ButtonLetGo", gameObject, SendMessageOptions.DontRequireReceiver);
 			wasClicked = false;
 		}
 	}

@@ -28,18 +28,24 @@ public class TouchTests : GameTest {
 	}
 
 	[Fact]
-	public void APressedIconLeavesTheTrayWithACloneInItsSlot () {
+	public void APressedIconLeavesTheTrayWithACloneInItsSlotAndIsDroppedOnRelease () {
 		ToMenu();
 		GameObject icon = Find("Lesson2");
+		Transform tray = Find("IconTray").transform;
 		Run("down " + At("Lesson2"));
 		Assert.Null(icon.transform.parent);
 		Assert.Equal(1000, icon.GetComponent<SpriteRenderer>().sortingOrder);
 		GameObject clone = Find("Lesson2(Clone)");
-		Assert.Same(Find("IconTray").transform, clone.transform.parent);
+		Assert.Same(tray, clone.transform.parent);
 		Assert.Equal(icon.transform.position, clone.transform.position);
-		Run("move 240 300", "up");
+		Run("move 240 200", "up", "wait 2");
 		Assert.Equal("MenuScene", Scene);
-		Assert.Null(icon.transform.parent);
+		Assert.Contains("An icon Lesson2", log.ToString());
+		Assert.True(icon == null);
+		Assert.Same(tray, clone.transform.parent);
+		Vector3 dropped = tray.position;
+		Run("move 240 120", "wait 2");
+		Assert.Equal(dropped, tray.position);
 	}
 
 	[Fact]
