@@ -1,5 +1,5 @@
 // Stand-in for the Unity 4 engine (UnityEngine): not the engine itself. The frame loop, scene loading,
-// messages, Application, Time, Debug and Resources, as GAME.md describes them. Engine is the host's
+// messages, Application, Time, Debug and Resources. Engine is the host's
 // part that Unity's surface lacks: registering scene builders, setting each frame's input, stepping a
 // frame and keeping prefab objects out of the scene.
 using System;
@@ -14,7 +14,7 @@ namespace UnityEngine {
 	public static class Engine {
 		public static TextWriter Output = Console.Out;
 		public static int ScreenWidth = 480, ScreenHeight = 800;
-		public static string PersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "Game");
+		public static string PersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity3d", "Game");
 		public static bool QuitRequested { get; internal set; }
 		public static int FrameCount { get; private set; }
 		public static string SceneName { get; private set; }
