@@ -84,10 +84,10 @@ public class GameManager : MonoBehaviour {
 		// search and the teleport linking below both read null as "nothing placed here yet".
 		teleports = new GameObject[11];
 		teleportsOut = new GameObject[11];
-		// Each door colour has twelve slots, one per door1 to door12 field filled on the button at
-		// the end.
-		blueDoors = new GameObject[12];
-		redDoors = new GameObject[12];
+		// Each door colour has thirteen slots, one for each branch of the door slot search below.
+		// Slots 0 to 11 go to the door1 to door12 fields filled on the button at the end.
+		blueDoors = new GameObject[13];
+		redDoors = new GameObject[13];
 
 		// Both balls are created before any level data is read, because every enemy, box, button
 		// and teleport placed below gets references to them. Instantiating the prefab's
@@ -207,6 +207,7 @@ public class GameManager : MonoBehaviour {
 						Rigidbody2D controllableBotWhite = Instantiate (enemies [4].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						controllableBotWhite.GetComponent<playerController> ().black = blackBall.gameObject;
 						controllableBotWhite.GetComponent<playerController> ().white = whiteBall.gameObject;
+						controller.GetComponent<MovementController>().AddBot(controllableBotWhite.gameObject);
 					} else if (PersistanceControl.control.testingModeEnemies [z] == 6) {
 						Rigidbody2D controllableBotBlack = Instantiate (enemies [5].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						// Code 6 differs from code 5 in its prefab and in setting inverse on its
@@ -214,6 +215,7 @@ public class GameManager : MonoBehaviour {
 						controllableBotBlack.GetComponent<playerController> ().inverse = true;
 						controllableBotBlack.GetComponent<playerController> ().black = blackBall.gameObject;
 						controllableBotBlack.GetComponent<playerController> ().white = whiteBall.gameObject;
+						controller.GetComponent<MovementController>().AddBot(controllableBotBlack.gameObject);
 					} else if (PersistanceControl.control.testingModeEnemies [z] == 7) {
 						Rigidbody2D tempBot = Instantiate (enemies [6].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						tempBot.GetComponent<RandomMovement> ().black = blackBall.gameObject;
@@ -295,8 +297,8 @@ public class GameManager : MonoBehaviour {
 						controllableBotWhite.GetComponent<playerController> ().black = blackBall.gameObject;
 						controllableBotWhite.GetComponent<playerController> ().white = whiteBall.gameObject;
 
-						// In custom and built-in levels, a controllable bot is handed to the
-						// MovementController through AddBot after its ball references are set.
+						// A controllable bot is handed to the MovementController through AddBot
+						// after its ball references are set.
 						controller.GetComponent<MovementController>().AddBot(controllableBotWhite.gameObject);
 					} else if (PersistanceControl.control.savedEnemyJag [PersistanceControl.control.currentCustom] [z] == 6) {
 						Rigidbody2D controllableBotBlack = Instantiate (enemies [5].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
@@ -437,8 +439,8 @@ public class GameManager : MonoBehaviour {
 			// with no wiring. Codes 2 and 3 are boxes from things[2] and things[1], tied to the
 			// white and the black ball. Code 5 is the red button and code 8 the blue button. Codes
 			// 6 and 7 are red doors, and codes 9 and 10 are blue doors. Odd codes 11 to 19 are
-			// teleport entrances and even codes 12 to 20 are their exits. Codes 21 to 32 fill exit
-			// slots 5 to 10, two codes to a slot. Zero and unknown codes place nothing. things
+			// teleport entrances and even codes 12 to 20 are their exits. Codes 21 to 32 are pairs 5
+			// to 10 in the same way. Zero and unknown codes place nothing. things
 			// needs at least 32 entries, and the code-to-index mapping is not in order.
 			for (int q = 0; q < 25; q++) {
 				int horizPos, vertPos;
@@ -659,40 +661,51 @@ public class GameManager : MonoBehaviour {
 						teleportsOut[4] = tempItem.gameObject;
 				} else if (PersistanceControl.control.testingModeThings [q] == 21) {
 						Rigidbody2D tempItem = Instantiate (things [20].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						// Codes 21 to 32 only store exits, two codes per slot from 5 to 10. If
-						// both codes of a slot appear, the later cell in scan order is the one
-						// kept.
-						teleportsOut[5] = tempItem.gameObject;
+						// Pairs 5 to 10 follow the same pattern: codes 21/22 to 31/32 fill
+						// teleports and teleportsOut at indices 5 to 10.
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[5] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 22) {
 						Rigidbody2D tempItem = Instantiate (things [21].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[5] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 23) {
 						Rigidbody2D tempItem = Instantiate (things [22].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						teleportsOut[6] = tempItem.gameObject;
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[6] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 24) {
 						Rigidbody2D tempItem = Instantiate (things [23].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[6] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 25) {
 						Rigidbody2D tempItem = Instantiate (things [24].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						teleportsOut[7] = tempItem.gameObject;
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[7] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 26) {
 						Rigidbody2D tempItem = Instantiate (things [25].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[7] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 27) {
 						Rigidbody2D tempItem = Instantiate (things [26].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						teleportsOut[8] = tempItem.gameObject;
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[8] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 28) {
 						Rigidbody2D tempItem = Instantiate (things [27].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[8] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 29) {
 						Rigidbody2D tempItem = Instantiate (things [28].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						teleportsOut[9] = tempItem.gameObject;
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[9] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 30) {
 						Rigidbody2D tempItem = Instantiate (things [29].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[9] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 31) {
 						Rigidbody2D tempItem = Instantiate (things [30].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-						teleportsOut[10] = tempItem.gameObject;
+						tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+						tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+						teleports[10] = tempItem.gameObject;
 				}else if (PersistanceControl.control.testingModeThings [q] == 32) {
 						Rigidbody2D tempItem = Instantiate (things [31].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						teleportsOut[10] = tempItem.gameObject;
@@ -896,37 +909,49 @@ public class GameManager : MonoBehaviour {
 					teleportsOut[4] = tempItem.gameObject;
 				} else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 21) {
 					Rigidbody2D tempItem = Instantiate (things [20].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[5] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[5] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 22) {
 					Rigidbody2D tempItem = Instantiate (things [21].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[5] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 23) {
 					Rigidbody2D tempItem = Instantiate (things [22].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[6] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[6] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 24) {
 					Rigidbody2D tempItem = Instantiate (things [23].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[6] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 25) {
 					Rigidbody2D tempItem = Instantiate (things [24].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[7] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[7] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 26) {
 					Rigidbody2D tempItem = Instantiate (things [25].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[7] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 27) {
 					Rigidbody2D tempItem = Instantiate (things [26].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[8] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[8] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 28) {
 					Rigidbody2D tempItem = Instantiate (things [27].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[8] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 29) {
 					Rigidbody2D tempItem = Instantiate (things [28].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[9] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[9] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 30) {
 					Rigidbody2D tempItem = Instantiate (things [29].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[9] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 31) {
 					Rigidbody2D tempItem = Instantiate (things [30].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[10] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[10] = tempItem.gameObject;
 				}else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 32) {
 					Rigidbody2D tempItem = Instantiate (things [31].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[10] = tempItem.gameObject;
@@ -1132,37 +1157,49 @@ public class GameManager : MonoBehaviour {
 					teleportsOut[4] = tempItem.gameObject;
 			} else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 21) {
 					Rigidbody2D tempItem = Instantiate (things [20].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[5] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[5] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 22) {
 					Rigidbody2D tempItem = Instantiate (things [21].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[5] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 23) {
 					Rigidbody2D tempItem = Instantiate (things [22].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[6] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[6] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 24) {
 					Rigidbody2D tempItem = Instantiate (things [23].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[6] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 25) {
 					Rigidbody2D tempItem = Instantiate (things [24].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[7] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[7] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 26) {
 					Rigidbody2D tempItem = Instantiate (things [25].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[7] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 27) {
 					Rigidbody2D tempItem = Instantiate (things [26].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[8] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[8] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 28) {
 					Rigidbody2D tempItem = Instantiate (things [27].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[8] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 29) {
 					Rigidbody2D tempItem = Instantiate (things [28].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[9] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[9] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 30) {
 					Rigidbody2D tempItem = Instantiate (things [29].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[9] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 31) {
 					Rigidbody2D tempItem = Instantiate (things [30].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
-					teleportsOut[10] = tempItem.gameObject;
+					tempItem.GetComponent<Teleport> ().white = whiteBall.gameObject;
+					tempItem.GetComponent<Teleport> ().black = blackBall.gameObject;
+					teleports[10] = tempItem.gameObject;
 			}else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 32) {
 					Rigidbody2D tempItem = Instantiate (things [31].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					teleportsOut[10] = tempItem.gameObject;
@@ -1203,7 +1240,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 
-		// redDoors.Length and blueDoors.Length are both 12, so this visits every blue slot. The
+		// redDoors.Length and blueDoors.Length are both 13, so this visits every blue slot. The
 		// same rule holds as for red: blue doors need a blue button, or blueButton is null here.
 		for (int k = 0; k < redDoors.Length; k++) {
 			if (blueDoors [k] != null) {

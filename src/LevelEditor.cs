@@ -385,13 +385,14 @@ public class LevelEditor : MonoBehaviour {
 	private void Thing() {
 		UpdateSelectionSquare();
 		if (referenceEnemiesOrThings[currentSquare] == null) {
-			// Thing types above 9 may appear once on the grid. The objects of any other square
-			// with the same code are destroyed first.
+			// Thing types above 9 may appear once on the grid. Any other square with the same code
+			// is cleared and its object destroyed first, here and when replacing another thing.
 			if (thingType > 9) {
 				for (int i = 0; i < 25; i++) {
 					if ((thingType+1) == things[i]) {
 						Debug.Log("Destroy");
 						Destroy(referenceEnemiesOrThings[i]);
+						things[i] = 0;
 					}
 				}
 			}
@@ -413,6 +414,14 @@ public class LevelEditor : MonoBehaviour {
 				Destroy(referenceEnemiesOrThings[currentSquare]);
 				things[currentSquare] = 0;
 				enemies[currentSquare] = 0;
+				if (thingType > 9) {
+					for (int i = 0; i < 25; i++) {
+						if ((thingType+1) == things[i]) {
+							Destroy(referenceEnemiesOrThings[i]);
+							things[i] = 0;
+						}
+					}
+				}
 				Rigidbody2D thing = Instantiate(thingsToInstantiate[thingType].rigidbody2D, new Vector3(selection.transform.position.x, selection.transform.position.y, -1), Quaternion.identity) as Rigidbody2D;
 				thing.transform.parent = NotDestroyableContainer.transform;
 				try {

@@ -39,6 +39,12 @@ public class MovementButtons : MonoBehaviour {
 					SendMessageUpwards("NotLeft");
 				}
 			}
+		} else {
+			// Once no touch is held, every direction is let go, so the velocities decay.
+			SendMessageUpwards("NotUp");
+			SendMessageUpwards("NotDown");
+			SendMessageUpwards("NotRight");
+			SendMessageUpwards("NotLeft");
 		}
 	}
 }

@@ -41,15 +41,20 @@ using System.Net.Security;
 
         	var smtp = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com")
                    	{	Port = 587,
-                        Credentials = new NetworkCredential("level-designer@mail.example", "<SMTP_PASSWORD>"),
+                        Credentials = new NetworkCredential("level-designer@mail.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD")),
                         EnableSsl = true,
             };
         	// This callback is process-wide. From here on, every TLS connection accepts a
         	// certificate only when it has no policy errors.
         	ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)((s, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None);
         	// Send blocks and throws on failure, so "success" logs only after the server accepts
-        	// the mail.
-        	smtp.Send(mail);
+        	// the mail. The message and the client are disposed either way.
+        	try {
+        		smtp.Send(mail);
+        	} finally {
+        		mail.Dispose();
+        		smtp.Dispose();
+        	}
         	Debug.Log("success");
     	}
 	}

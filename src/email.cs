@@ -24,13 +24,19 @@ public class Email : MonoBehaviour {
 
         // With port 587 and EnableSsl, the client upgrades the connection with STARTTLS.
         smtpServer.Port = 587;
-        smtpServer.Credentials = new System.Net.NetworkCredential("levels@mail.example", "PASSWORD_PLACEHOLDER") as ICredentialsByHost;
+        smtpServer.Credentials = new System.Net.NetworkCredential("levels@mail.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD")) as ICredentialsByHost;
         smtpServer.EnableSsl = true;
 		// This callback is static and process-wide, replacing any earlier one. It accepts a
 		// certificate only when there are no policy errors.
 		ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
-        // Send blocks until done and throws on failure; nothing here catches it.
-        smtpServer.Send(mail);
+        // Send blocks until done and throws on failure; nothing here catches it, but the message
+        // and the client are disposed either way.
+        try {
+            smtpServer.Send(mail);
+        } finally {
+            mail.Dispose();
+            smtpServer.Dispose();
+        }
         Debug.Log("success");
     }
 }

@@ -35,6 +35,18 @@ public class EditorTests : GameTest {
 		Click("thing");
 		Assert.Equal(1, Editor.things[8]);
 
+		for (int i = 0; i < 10; i++) Click("thingRight");
+		Click("left");
+		Click("thing");
+		Click("right");
+		Click("thing");
+		Assert.Equal(new int[] { 0, 11 }, Editor.things.Skip(7).Take(2));
+		Click("right");
+		Click("thing");
+		Assert.Equal(new int[] { 0, 0, 11 }, Editor.things.Skip(7).Take(3));
+		Run("wait 1");
+		Assert.Single(Engine.Objects, o => o.name == "thing11(Clone)");
+
 		Run("key Escape");
 		Assert.Equal("MenuScene", Scene);
 		GameObject container = Engine.Objects.Single(o => o.name == "NotDestroyableContainer");

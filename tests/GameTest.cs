@@ -46,8 +46,8 @@ public abstract class GameTest : IDisposable {
 
 	protected static void Click (string name) { Run("click " + At(name)); }
 
-	// One arrow held long enough to reach full speed, then time for the balls to slide and stop.
-	protected static void Slide (string arrow) { Run("hold " + At(arrow) + " 15", "wait 110"); }
+	// One arrow held until the balls stop at something, then let go.
+	protected static void Slide (string arrow) { Run("hold " + At(arrow) + " 90", "wait 10"); }
 
 	protected static void Restart () {
 		Engine.Reset();

@@ -72,14 +72,21 @@ public class RaceTests : GameTest {
 		Assert.Equal(2.5f, white.position.y, 3);
 		Assert.Equal(0f, bot.position.x, 3);
 		Assert.True(bot.position.y > 0.3f);
+
+		Run("wait 20");
+		float x = white.position.x;
+		Run("wait 10");
+		Assert.Equal(x, white.position.x, 3);
 	}
 
 	[Fact]
 	public void ATeleportMovesABallToItsExit () {
-		Race(new int[25], Cells(0, 11, 12, 12));
-		Vector3 white = Find("white(Clone)").transform.position;
-		Assert.Equal(0f, white.x, 3);
-		Assert.Equal(0f, white.y, 3);
+		foreach (int entrance in new int[] { 11, 21 }) {
+			Race(new int[25], Cells(0, entrance, 12, entrance + 1));
+			Vector3 white = Find("white(Clone)").transform.position;
+			Assert.Equal(0f, white.x, 3);
+			Assert.Equal(0f, white.y, 3);
+		}
 	}
 
 	[Fact]
@@ -94,6 +101,10 @@ public class RaceTests : GameTest {
 		white.position = new Vector3(-2.4f, 2.4f, 0f);
 		Run("wait 1");
 		Assert.All(doors, door => Assert.True(door.GetComponent<BoxCollider2D>().enabled && door.GetComponent<SpriteRenderer>().enabled));
+
+		// Thirteen red doors: the level is still built and its button wired.
+		Race(new int[25], Cells(0, 5, 1, 6, 2, 6, 3, 6, 4, 6, 5, 6, 6, 6, 7, 6, 8, 6, 9, 6, 10, 6, 11, 6, 12, 6, 13, 6));
+		Assert.True(Find("thing5(Clone)").GetComponent<OpenCloseDoors>().door12 != null);
 	}
 
 	[Fact]

@@ -264,7 +264,7 @@ public static class Scenes {
 		for (int code = 1; code <= 32; code++) {
 			GameObject thing = Sprite(Engine.Prefab("thing" + code), "thingsExp_" + (code - 1));
 			thing.AddComponent<Rigidbody2D>().isKinematic = true;
-			bool entrance = code >= 11 && code <= 19 && code % 2 == 1, button = code == 5 || code == 8;
+			bool entrance = code >= 11 && code % 2 == 1, button = code == 5 || code == 8;
 			if (code == 2 || code == 3) {
 				thing.AddComponent<BoxDestroy>();
 			} else if (entrance) {
