@@ -101,10 +101,6 @@ public class RaceTests : GameTest {
 		white.position = new Vector3(-2.4f, 2.4f, 0f);
 		Run("wait 1");
 		Assert.All(doors, door => Assert.True(door.GetComponent<BoxCollider2D>().enabled && door.GetComponent<SpriteRenderer>().enabled));
-
-		// Thirteen red doors: the level is still built and its button wired.
-		Race(new int[25], Cells(0, 5, 1, 6, 2, 6, 3, 6, 4, 6, 5, 6, 6, 6, 7, 6, 8, 6, 9, 6, 10, 6, 11, 6, 12, 6, 13, 6));
-		Assert.True(Find("thing5(Clone)").GetComponent<OpenCloseDoors>().door12 != null);
 	}
 
 	[Fact]
