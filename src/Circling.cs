@@ -20,9 +20,9 @@ public class Circling : MonoBehaviour {
 
 		// speed is in radians per second; the sign picks the direction.
 		if (clockWise == true) {
-			mPosition += Time.deltaTime * 1f * speed;
+			mPosition += Time.deltaTime * speed;
 		} else {
-			mPosition += (-1f) * (Time.deltaTime * 1f * speed);
+			mPosition += (-1f) * (Time.deltaTime * speed);
 		}
 
 		// Sin on x and Cos on y put angle 0 at the top, so a rising angle turns clockwise. With

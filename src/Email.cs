@@ -1,8 +1,6 @@
 using System.Net;
 using System.Net.Mail;
 using System.Net.Security;
-using System.Security;
-using System.Security.Cryptography.X509Certificates;
 using UnityEngine;
 
 public class Email : MonoBehaviour {
@@ -24,7 +22,7 @@ public class Email : MonoBehaviour {
 
         // With port 587 and EnableSsl, the client upgrades the connection with STARTTLS.
         smtpServer.Port = 587;
-        smtpServer.Credentials = new System.Net.NetworkCredential("levels@mail.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD")) as ICredentialsByHost;
+        smtpServer.Credentials = new System.Net.NetworkCredential("levels@mail.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
         smtpServer.EnableSsl = true;
 		// This callback is static and process-wide, replacing any earlier one. It accepts a
 		// certificate only when there are no policy errors.

@@ -46,7 +46,7 @@ using System.Net.Security;
             };
         	// This callback is process-wide. From here on, every TLS connection accepts a
         	// certificate only when it has no policy errors.
-        	ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)((s, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None);
+        	ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
         	// Send blocks and throws on failure, so "success" logs only after the server accepts
         	// the mail. The message and the client are disposed either way.
         	try {

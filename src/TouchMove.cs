@@ -56,7 +56,7 @@ public class TouchMove : MonoBehaviour {
                 Input.GetTouch(1).position
             };
           Vector2 newTouchVector = newTouchPositions[0] - newTouchPositions[1];
-          float newTouchDistance = (float)newTouchVector.magnitude;
+          float newTouchDistance = newTouchVector.magnitude;
 
           // Sum of both touches minus screen size is twice the midpoint offset from centre;
           // shifting by it before zoom and back after keeps the point under the fingers fixed.
@@ -64,7 +64,7 @@ public class TouchMove : MonoBehaviour {
           // Cross product over both lengths gives sin of the turn angle; clamping keeps Asin
           // defined under float error, and dividing by the degrees-to-radians factor converts to
           // degrees.
-          transform.localRotation *= Quaternion.Euler(new Vector3(0,0, (Mathf.Asin (Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1f, 1f)) / 0.0174532925f)));
+          transform.localRotation *= Quaternion.Euler(new Vector3(0,0, (Mathf.Asin (Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1f, 1f)) / Mathf.Deg2Rad)));
             // Fingers spreading apart shrinks orthographicSize, zooming in.
             GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
           transform.position -= transform.TransformDirection((Vector3)((newTouchPositions[0] + newTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));

@@ -137,6 +137,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = (float)(Math.PI / 180.0);
 		public static float Sin (float f) { return (float)Math.Sin(f); }
 		public static float Cos (float f) { return (float)Math.Cos(f); }
 		public static float Asin (float f) { return (float)Math.Asin(f); }
