@@ -32,13 +32,13 @@ public class SelectLesson : TouchHandler
 	}
 	
 	void Update () {
-        var mseRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
+        var mouseRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit mouseHit;
 
-        Debug.DrawRay(mseRay.origin, mseRay.direction, Color.green);
+        Debug.DrawRay(mouseRay.origin, mouseRay.direction, Color.green);
         if (Input.GetMouseButtonDown(0))
         {
-            if (collider.Raycast(mseRay, out mouseHit, 100.0f))
+            if (collider.Raycast(mouseRay, out mouseHit, 100.0f))
             {
                 var sr = GetComponent<SpriteRenderer>();
                 Debug.Log("You clicked a button named: " + sr.sprite.name);

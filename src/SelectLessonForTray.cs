@@ -13,7 +13,7 @@ public class SelectLessonForTray : TouchHandler
 	public int levelLength;
 	
 	public Vector3 touchStartPosition;
-	Ray mseRay;
+	Ray pressRay;
 	bool pressed;
 	bool buttonHit;
 	SpriteRenderer sprRenderer;
@@ -26,7 +26,7 @@ public class SelectLessonForTray : TouchHandler
 	void Start()
 	{
 		// Seeds the ray so the debug draw in Update has a value before the first press.
-		mseRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
+		pressRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
 		sprRenderer = GetComponent<SpriteRenderer>();
 		// levelsLocked is zero-based and level starts at 1. Only a zero entry clears locked.
 		if(PersistanceControl.control.levelsLocked[level - 1] == 0){
@@ -41,21 +41,21 @@ public class SelectLessonForTray : TouchHandler
 	void Update () {
 		
         
-        Debug.DrawRay(mseRay.origin, mseRay.direction, Color.green);
+        Debug.DrawRay(pressRay.origin, pressRay.direction, Color.green);
         if (!pressed)
         {
             if (Input.GetMouseButtonDown(0))
             {
                 
-				// The press ray stays in mseRay so the release point can be compared with it.
-				mseRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
+				// The press ray stays in pressRay so the release point can be compared with it.
+				pressRay =  Camera.main.ScreenPointToRay(Input.mousePosition);
                 Debug.Log("Pressed == false");
                 pressed = true;
 
                 RaycastHit mouseHit;
 
 
-                if (!buttonHit && collider.Raycast(mseRay, out mouseHit, 100.0f))
+                if (!buttonHit && collider.Raycast(pressRay, out mouseHit, 100.0f))
                 {
                     var sr = GetComponent<SpriteRenderer>();
                     Debug.Log("You clicked a button named: " + sr.sprite.name);
@@ -75,7 +75,7 @@ public class SelectLessonForTray : TouchHandler
                 {
 					
                     buttonHit = false;
-					var mseRay2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+					var releaseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 					Debug.Log("MouseUp");
 					
 					bool moveCheckX = false;
@@ -84,19 +84,19 @@ public class SelectLessonForTray : TouchHandler
 		
 					// Example: a press at x 2.3 and a release at x 1.6 give 0.7, which is under 1,
 					// so X passes.
-					if(mseRay.origin.x > mseRay2.origin.x)
+					if(pressRay.origin.x > releaseRay.origin.x)
 					{
 						
-					if(mseRay.origin.x - mseRay2.origin.x < 1.0f) 
+					if(pressRay.origin.x - releaseRay.origin.x < 1.0f) 
 					{
-					if(mseRay.origin.x - mseRay2.origin.x > -1.0f)
+					if(pressRay.origin.x - releaseRay.origin.x > -1.0f)
 						{
 							
-							Debug.Log("old x: " + mseRay.origin.x);
+							Debug.Log("old x: " + pressRay.origin.x);
 							Debug.Log("WTF x1");
 							
-							Debug.Log("new x: " + mseRay2.origin.x);
-							Debug.Log(mseRay.origin.x - mseRay2.origin.x);
+							Debug.Log("new x: " + releaseRay.origin.x);
+							Debug.Log(pressRay.origin.x - releaseRay.origin.x);
 
 							moveCheckX = true;
 						}
@@ -105,35 +105,35 @@ public class SelectLessonForTray : TouchHandler
 					}
 					else
 					{
-							Debug.Log("old x: " + mseRay.origin.x);
+							Debug.Log("old x: " + pressRay.origin.x);
 							Debug.Log("WTF x2");
 							
-							Debug.Log("new x: " + mseRay2.origin.x);
-						if(mseRay2.origin.x - mseRay.origin.x < 1.0f) 
+							Debug.Log("new x: " + releaseRay.origin.x);
+						if(releaseRay.origin.x - pressRay.origin.x < 1.0f) 
 						{
-						if(mseRay2.origin.x - mseRay.origin.x > -1.0f)
+						if(releaseRay.origin.x - pressRay.origin.x > -1.0f)
 						{
-							Debug.Log(mseRay2.origin.x - mseRay.origin.x);
+							Debug.Log(releaseRay.origin.x - pressRay.origin.x);
 							moveCheckX = true;
 						}
 					}
 					}
 					// Same 1-unit window on Y. Equal positions fall to the else branch with a
 					// difference of zero.
-					if(mseRay.origin.y > mseRay2.origin.y)
+					if(pressRay.origin.y > releaseRay.origin.y)
 					{
-					if(mseRay.origin.y - mseRay2.origin.y < 1.0f) 
+					if(pressRay.origin.y - releaseRay.origin.y < 1.0f) 
 					{
-						Debug.Log(mseRay.origin.y - mseRay2.origin.y);
+						Debug.Log(pressRay.origin.y - releaseRay.origin.y);
 						moveCheckY = true;
 
 					}
 					}
 					else
 					{
-					if(mseRay2.origin.y - mseRay.origin.y < 1.0f) 
+					if(releaseRay.origin.y - pressRay.origin.y < 1.0f) 
 					{
-						Debug.Log(mseRay.origin.y - mseRay2.origin.y);
+						Debug.Log(pressRay.origin.y - releaseRay.origin.y);
 						moveCheckY = true;
 
 					}
