@@ -450,7 +450,7 @@ public class GameManager : MonoBehaviour {
 				if (PersistanceControl.control.testingModeThings [q] == 1) {
 						// The instance is not kept, because codes 1 and 4 need no references after
 						// placement.
-						Rigidbody2D tempItem = Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+						Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 				} else if (PersistanceControl.control.testingModeThings [q] == 2) {
 						Rigidbody2D tempItem = Instantiate (things [2].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						// Code 2 gives its box the white ball as ballThatsDestroys, and code 3
@@ -463,7 +463,7 @@ public class GameManager : MonoBehaviour {
 						tempItem.GetComponent<BoxDestroy> ().ballThatsDestroys = blackBall.gameObject;
 
 				} else if (PersistanceControl.control.testingModeThings [q] == 4) {
-						Rigidbody2D tempItem = Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+						Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 				} else if (PersistanceControl.control.testingModeThings [q] == 5) {
 						Rigidbody2D tempItem = Instantiate (things [15].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 						// Only one red button is kept. If a level has more than one, the last in
@@ -714,7 +714,7 @@ public class GameManager : MonoBehaviour {
 				vertPos = (q / 5 + 1);
 				horizPos = (q % 5);
 				if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 1) {
-					Rigidbody2D tempItem = Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+					Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 				} else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 2) {
 					Rigidbody2D tempItem = Instantiate (things [2].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					tempItem.GetComponent<BoxDestroy> ().ballThatsDestroys = whiteBall.gameObject;
@@ -725,7 +725,7 @@ public class GameManager : MonoBehaviour {
 					tempItem.GetComponent<BoxDestroy> ().ballThatsDestroys = blackBall.gameObject;
 
 				} else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 4) {
-					Rigidbody2D tempItem = Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+					Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 				} else if (PersistanceControl.control.savedItemsJag [PersistanceControl.control.currentCustom] [q] == 5) {
 					// The red button rule applies here too: the last one scanned wins.
 					Rigidbody2D tempItem = Instantiate (things [15].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
@@ -960,7 +960,7 @@ public class GameManager : MonoBehaviour {
 				vertPos = (q / 5 + 1);
 				horizPos = (q % 5);
 			if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 1) {
-				Rigidbody2D tempItem = Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+				Instantiate (things [0].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 			} else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 2) {
 					Rigidbody2D tempItem = Instantiate (things [2].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
 					tempItem.GetComponent<BoxDestroy> ().ballThatsDestroys = whiteBall.gameObject;
@@ -971,7 +971,7 @@ public class GameManager : MonoBehaviour {
 					tempItem.GetComponent<BoxDestroy> ().ballThatsDestroys = blackBall.gameObject;
 
 			} else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 4) {
-					Rigidbody2D tempItem = Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity) as Rigidbody2D;
+					Instantiate (things [3].transform.rigidbody2D, new Vector2 (blockStartingPos + (horizPos) * blockDistance, -blockStartingPos - (vertPos) * blockDistance + (blockDistance)), Quaternion.identity);
 			} else if (PersistanceControl.control.itemsJag [PersistanceControl.control.currentLevel] [q] == 5) {
 					// The button is remembered so that the door lists can be attached once the
 					// whole grid is read.
@@ -1240,9 +1240,9 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 
-		// redDoors.Length and blueDoors.Length are both 13, so this visits every blue slot. The
-		// same rule holds as for red: blue doors need a blue button, or blueButton is null here.
-		for (int k = 0; k < redDoors.Length; k++) {
+		// This visits every blue slot. The same rule holds as for red: blue doors need a blue
+		// button, or blueButton is null here.
+		for (int k = 0; k < blueDoors.Length; k++) {
 			if (blueDoors [k] != null) {
 				blueButton.GetComponent<OpenCloseDoors> ().door1 = blueDoors[0];
 				blueButton.GetComponent<OpenCloseDoors> ().door2 = blueDoors[1];
